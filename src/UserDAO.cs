@@ -1,0 +1,126 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using HibernateDAO.Base;
+using DAOInterfaces;
+using Entities;
+using NHibernate;
+using NHibernate.Criterion;
+using System.Data;
+using System.Data.Odbc;
+using AppcationExceptions;
+using ExceptionTranslator;
+
+namespace HibernateDAO
+{
+    #region UserDAO
+    /// <summary>
+    /// HibernateDAO : UserDAO
+    /// EntityType   : UserEntity
+    /// PrimaryType  : Int32
+    /// </summary>
+    public class UserDAO : BaseDAO<UserEntity, int>, IUserDAO
+    {
+        public UserEntity LogIn(string username, string password)
+        {
+            ISession s = (ISession)createSession();
+            try
+            {
+                ICriteria query = s.CreateCriteria(typeof(UserEntity));
+                query.Add(Restrictions.Eq("UserName", username));
+                query.Add(Restrictions.Eq("Password", password));
+                UserEntity user = query.UniqueResult<UserEntity>();
+                return user;
+            }
+            catch (NHibernate.ADOException ex)
+            {
+                CloseSession(s);
+                throw CheckDisConnection(ex);
+            }
+            catch
+            {
+                CloseSession(s);
+                CommonException exceptionError = new CommonException("Không thể đọc được dữ liệu!",
+                        "BaseDAO",
+                        "Delete(EntityType entity,TransactionState state)");
+
+                exceptionError.ErrorCode = (int)ErrorCodes.ADO_DATA_READ_CANNOT;
+                throw exceptionError;
+            }
+        }
+
+        public IList<UserEntity> SelectUserWithIdByGroupID(int groupID)
+        {
+            ISession s = (ISession)createSession();
+            try
+            {
+                string str = "SELECT new UserEntity(entity.Id) FROM UserEntity as entity WHERE entity.Group.Id = ?";
+                IQuery query = s.CreateQuery(str);
+                query.SetInt32(0, groupID);
+                return query.List<UserEntity>();
+            }
+            catch (NHibernate.ADOException ex)
+            {
+                CloseSession(s);
+                throw CheckDisConnection(ex);
+            }
+            catch
+            {
+                CloseSession(s);
+                CommonException exceptionError = new CommonException("Không thể đọc được dữ liệu!",
+                        "BaseDAO",
+                        "Delete(EntityType entity,TransactionState state)");
+
+                exceptionError.ErrorCode = (int)ErrorCodes.ADO_DATA_READ_CANNOT;
+                throw exceptionError;
+            }
+        }
+        public int SelectCountCurrentConnection()
+        {
+            ISession s = (ISession)createSession();
+            try
+            {
+                IDbCommand cmd = (IDbCommand)s.Connection.CreateCommand();
+                cmd.CommandText = "show processlist";
+                IDataReader reader = cmd.ExecuteReader();
+                ArrayList ids = new ArrayList();
+                string id = "";
+                while (reader.Read())
+                {
+                    id = (string)reader.GetString(2);
+                    string id1;
+                    id1 = id.Substring(0, id.Length - 5);
+                    ids.Add(id1);
+                }
+                s.Connection.Close();
+
+                int count = 1;
+                for (int i = 0; i < ids.Count - 1; i++)
+                {
+                    string str = (string)ids[i].ToString();
+                    if (str != ids[i + 1].ToString())
+                        count++;
+                }
+                return count;
+            }
+            catch (NHibernate.ADOException ex)
+            {
+                s.Connection.Close();
+                throw CheckDisConnection(ex);
+                
+            }
+            catch
+            {
+                s.Connection.Close();
+                CommonException exceptionError = new CommonException("Không thể đọc được dữ liệu!",
+                        "BaseDAO",
+                        "Delete(EntityType entity,TransactionState state)");
+
+                exceptionError.ErrorCode = (int)ErrorCodes.ADO_DATA_READ_CANNOT;
+                throw exceptionError;
+            }
+        }
+    }
+    #endregion
+}
