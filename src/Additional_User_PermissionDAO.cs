@@ -1,5 +1,4 @@
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Type;
 using NHibernate.Criterion;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Cfg;
 using DAOInterfaces;
-using NHibernate.Expression;
 using Entities;
 using System.Collections;
 using HibernateDAO.Base;

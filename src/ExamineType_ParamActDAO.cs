@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Type;
 using NHibernate.Criterion;
 

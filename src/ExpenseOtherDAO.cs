@@ -4,7 +4,6 @@ using System.Collections;
 using DAOInterfaces;
 using DAOInterfaces.Base;
 using NHibernate;
-using NHibernate.Expression;
 using Entities;
 using HibernateDAO.Base;
 using AppcationExceptions;

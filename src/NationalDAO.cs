@@ -2,14 +2,12 @@ using System.Collections;
 using System.Collections.Generic;
 
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Type;
 using NHibernate.Criterion;
 
 using log4net;
 
 using Entities;
-using Entities.Rule;
 
 using DAOInterfaces;
 

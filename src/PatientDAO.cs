@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Type;
 using NHibernate.Criterion;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Type;
 using NHibernate.Criterion;
 

@@ -90,9 +90,9 @@ namespace HibernateDAO
         {
             try
             {
-                if (_SessionFactory != null && _SessionFactory.ConnectionProvider != null)
+                if (_SessionFactory != null && ((NHibernate.Engine.ISessionFactoryImplementor)_SessionFactory).ConnectionProvider != null)
                 {
-                    IDbConnection doc = _SessionFactory.ConnectionProvider.GetConnection();
+                    IDbConnection doc = ((NHibernate.Engine.ISessionFactoryImplementor)_SessionFactory).ConnectionProvider.GetConnection();
                     if (doc != null)
                     {
                         doc.Close();
@@ -218,7 +218,7 @@ namespace HibernateDAO
             FileInfo file = new FileInfo(this.GetType().Assembly.Location);
             if (file.Exists)
             {
-                string configFile = file.Directory.FullName + "\\HibernateDAO.dll.config";
+                string configFile = Path.Combine(file.Directory.FullName, "HibernateDAO.dll.config");
 
                 c.Configure(configFile);
                 // Entity mappings are loaded from the Entities assembly. Its classes must be

@@ -29,10 +29,10 @@ namespace HibernateDAO.Factories
         /// </summary>
         public override bool checkConnection(Entities.Commons.ConnectInfo connectinfo)
         {
-            PersistentObject persistent = PersistentObject.getPersistentToCheck(connectinfo);
-            ISession session = persistent.createSession();
             try
             {
+                PersistentObject persistent = PersistentObject.getPersistentToCheck(connectinfo);
+                ISession session = persistent.createSession();
                 // Any connection the session already holds is closed first, so the explicit Open
                 // below starts from a closed state.
                 if (session.IsOpen)
@@ -46,7 +46,7 @@ namespace HibernateDAO.Factories
                 session.Close();
                 return retValue;
             }
-            catch (ADOException)
+            catch (Exception e) when (e is ADOException || e is DbException)
             {
                 // Database-level failures are reported as a connection failure rather than a raw
                 // NHibernate error.

@@ -1,0 +1,10 @@
+using Entities;
+using DAOInterfaces.Base;
+
+namespace DAOInterfaces
+{
+    /// <summary>Data access for ModuleEntity.</summary>
+    public interface IModuleDAO : IBaseDAO<ModuleEntity, string>
+    {
+    }
+}

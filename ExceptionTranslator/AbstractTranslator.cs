@@ -1,0 +1,32 @@
+using System;
+using AppcationExceptions;
+using AppcationExceptions.ConnectionException;
+using MySqlConnector;
+using NHibernate;
+
+namespace ExceptionTranslator
+{
+    /// <summary>
+    /// Turns an NHibernate ADO error into the exception the DAOs throw.
+    /// </summary>
+    public abstract class AbstractTranslator
+    {
+        /// <summary>
+        /// DBConnectionException when the driver could not reach or log in to the server, else a
+        /// CommonException with the error's message.
+        /// </summary>
+        public static Exception ThrowException(ADOException e)
+        {
+            for (Exception inner = e; inner != null; inner = inner.InnerException)
+            {
+                MySqlException sqlException = inner as MySqlException;
+                if (sqlException != null && (sqlException.ErrorCode == MySqlErrorCode.UnableToConnectToHost
+                    || sqlException.ErrorCode == MySqlErrorCode.AccessDenied))
+                {
+                    return new DBConnectionException();
+                }
+            }
+            return new CommonException(e.Message, "AbstractTranslator", "ThrowException");
+        }
+    }
+}
