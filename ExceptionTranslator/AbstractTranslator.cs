@@ -1,7 +1,7 @@
 using System;
 using AppcationExceptions;
 using AppcationExceptions.ConnectionException;
-using MySqlConnector;
+using MySql.Data.MySqlClient;
 using NHibernate;
 
 namespace ExceptionTranslator
@@ -20,8 +20,8 @@ namespace ExceptionTranslator
             for (Exception inner = e; inner != null; inner = inner.InnerException)
             {
                 MySqlException sqlException = inner as MySqlException;
-                if (sqlException != null && (sqlException.ErrorCode == MySqlErrorCode.UnableToConnectToHost
-                    || sqlException.ErrorCode == MySqlErrorCode.AccessDenied))
+                if (sqlException != null && (sqlException.Number == (int)MySqlErrorCode.UnableToConnectToHost
+                    || sqlException.Number == (int)MySqlErrorCode.AccessDenied))
                 {
                     return new DBConnectionException();
                 }
