@@ -626,8 +626,8 @@ namespace HibernateDAO.Base
         }
 
         /// <summary>
-        /// This overload never begins or commits a transaction; whether the change reaches the
-        /// database depends on the session's flush on Close.
+        /// This overload never begins or commits a transaction; the change is flushed before Close,
+        /// since Close alone does not flush.
         /// </summary>
         public void SaveOrUpdate(EntityType entity)
         {
@@ -636,7 +636,7 @@ namespace HibernateDAO.Base
             {
 
                 sess.SaveOrUpdate(entity);
-
+                sess.Flush();
                 sess.Close();
             }
             catch (ADOException e)
