@@ -225,9 +225,8 @@ namespace HibernateDAO
                 IQuery query = session.CreateQuery(HQL);
                 List<PatientSummaryEntity> patientSummaries = new List<PatientSummaryEntity>();
                 PatientSummaryEntity entity=null;
-                // This cast assumes the provider returns an ArrayList. Each element is an object[]
-                // holding the four selected values in SELECT order.
-                ArrayList result = (ArrayList)query.List();
+                // Each element is an object[] holding the four selected values in SELECT order.
+                IList result = query.List();
                 object[] arr=null;
                 for (int i = 0; i < result.Count; i++)
                 {
