@@ -279,9 +279,8 @@ namespace HibernateDAO
 
                 if (objEnt != null)
                 {
-                    // FirstTime takes the raw StartDate column at index 3, not the MIN at index 1.
-                    // EndTime takes the MAX at index 2.
-                    entity.FirstTime = Convert.ToDateTime(objEnt[3]);
+                    // FirstTime takes the MIN at index 1, EndTime the MAX at index 2.
+                    entity.FirstTime = Convert.ToDateTime(objEnt[1]);
                     entity.EndTime = Convert.ToDateTime(objEnt[2]);
                 }
 
