@@ -225,9 +225,8 @@ namespace HibernateDAO
                 IQuery query = session.CreateQuery(HQL);
                 List<PatientSummaryEntity> patientSummaries = new List<PatientSummaryEntity>();
                 PatientSummaryEntity entity=null;
-                // This cast assumes the provider returns an ArrayList. Each element is an object[]
-                // holding the four selected values in SELECT order.
-                ArrayList result = (ArrayList)query.List();
+                // Each element is an object[] holding the four selected values in SELECT order.
+                IList result = query.List();
                 object[] arr=null;
                 for (int i = 0; i < result.Count; i++)
                 {
@@ -280,9 +279,8 @@ namespace HibernateDAO
 
                 if (objEnt != null)
                 {
-                    // FirstTime takes the raw StartDate column at index 3, not the MIN at index 1.
-                    // EndTime takes the MAX at index 2.
-                    entity.FirstTime = Convert.ToDateTime(objEnt[3]);
+                    // FirstTime takes the MIN at index 1, EndTime the MAX at index 2.
+                    entity.FirstTime = Convert.ToDateTime(objEnt[1]);
                     entity.EndTime = Convert.ToDateTime(objEnt[2]);
                 }
 
