@@ -36,7 +36,7 @@ namespace HibernateDAO
                 // not be null.
                 string strHQL = "SELECT entity " +
                                 "FROM PaymentRecordEntity as entity " +
-                                "INNER JOIN Examination_PaymentEntity.PaymentRecord as ep_entity " +
+                                "INNER JOIN Examination_PaymentEntity as ep_entity ON entity.Id=ep_entity.PaymentRecord.Id " +
                                 "WHERE ep_entity.Id.ExaminationID = ?";
                 IQuery query = session.CreateQuery(strHQL);
                 query.SetInt32(0, entity.Id);
