@@ -185,17 +185,9 @@ namespace HibernateDAO
                 query.SetMaxResults(max);
 
                 IList<PatientEntity> list = query.List<PatientEntity>();
+                // The projected rows are new objects, not entities of this session, so lazyState
+                // has nothing to load here (persisting them would fail as detached entities).
 
-                // When lazyState is false, each projected row is handed to session.Persist before
-                // the session is closed.
-                if (lazyState == false)
-                {
-                    for (int i = 0; i < list.Count; i++)
-                    {
-                        session.Persist(list[i]);
-                    }
-                }
-                
                 //Select and close session, this work is over
                 session.Close();
                 return list;
