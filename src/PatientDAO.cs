@@ -73,11 +73,8 @@ namespace HibernateDAO
                 IList list = query.List();
                 //Select and close session, this work is over
                 session.Close();
-                if (list == null || list.Count <= 0) return maxResult;
+                if (list == null || list.Count <= 0 || list[0] == null) return maxResult;
 
-                // The direct (int) cast unboxes the value. It throws if max() comes back as a null
-                // element or as a non-Int32 type, and that exception then ends up as the generic
-                // ErrorCode 5 CommonException.
                 maxResult = (int)list[0];
                 return maxResult;
             }

@@ -61,7 +61,7 @@ namespace HibernateDAO.Tests
             Assert.Equal(e.Id, user.Id);
             Assert.Equal(g.Id, user.Group.Id);
             Assert.Equal(e.FirstName, user.Employee.FirstName);
-            Assert.Null(f.CreateUserDAO().LogIn(name, "wrong"));
+            Assert.Null(f.CreateUserDAO().LogIn(name, "Secret"));
 
             Assert.Equal(new[] { e.Id }, f.CreateUserDAO().SelectUserWithIdByGroupID(g.Id).Select(u => u.Id));
             Assert.True(f.CreateUserDAO().SelectCountCurrentConnection() >= 1);
