@@ -19,7 +19,9 @@ if ! mariadb-admin ping --silent >/dev/null 2>&1; then
   done
 fi
 
+# MySQL 5.7, the configured dialect, rejects non-grouped columns by default; so does the test server.
 mariadb -uroot <<SQL
+SET GLOBAL sql_mode = CONCAT_WS(',', 'ONLY_FULL_GROUP_BY', @@GLOBAL.sql_mode);
 DROP DATABASE IF EXISTS \`$DB_NAME\`;
 CREATE DATABASE \`$DB_NAME\` CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS '$DB_USER'@'localhost' IDENTIFIED BY '$DB_PASS';

@@ -24,8 +24,7 @@ namespace HibernateDAO
     {
 
         /// <summary>
-        /// Both national and province ids must match; the result is unordered and the session stays
-        /// open after success.
+        /// Both national and province ids must match; the result is unordered.
         /// </summary>
         public IList<DistrictEntity> SelectAllDistrictByIdNationalandIDProvince(int idNational, int idProvince)
         {
@@ -38,7 +37,9 @@ namespace HibernateDAO
                 query.SetInt32(0, idNational);
                 query.SetInt32(1, idProvince);
 
-                return query.List<DistrictEntity>();
+                IList<DistrictEntity> list = query.List<DistrictEntity>();
+                session.Close();
+                return list;
 
             }
             catch (ADOException e)

@@ -33,9 +33,9 @@ namespace HibernateDAO
                                      "WHERE entity.Id.ExaminationID = ?";
                 IQuery query = session.CreateQuery(queryString);
                 query.SetInt32(0, axaminationID);
-               // The session is closed only on failure; on success it stays open and is never
-               // closed here.
-               return Convert.ToInt32( query.UniqueResult());                
+               int sum = Convert.ToInt32( query.UniqueResult());
+               session.Close();
+               return sum;
 
             }
             catch (ADOException e)
@@ -67,7 +67,9 @@ namespace HibernateDAO
                                      "WHERE examination_payment.Id.PaymentRecordID=? ";
                 IQuery query = session.CreateQuery(queryString);
                 query.SetInt32(0, PaymentRecordId);
-                return query.List<Examination_PaymentEntity>();
+                IList<Examination_PaymentEntity> list = query.List<Examination_PaymentEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {

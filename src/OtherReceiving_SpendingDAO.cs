@@ -34,7 +34,9 @@ namespace HibernateDAO
                // including, 6 May 00:00.
                queryObj.SetDateTime("startDate", startDate.Date);
                queryObj.SetDateTime("endDate", endDate.Date.AddDays(1));
-               return queryObj.List<OtherReceiving_SpendingEntity>();
+               IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+               session.Close();
+               return list;
 
            }
            catch (ADOException ex)
@@ -62,7 +64,9 @@ namespace HibernateDAO
                string hql = "FROM OtherReceiving_SpendingEntity as entity WHERE entity.Name like :name AND entity.IsReceive = 0 ";
                IQuery queryObj = session.CreateQuery(hql);
                queryObj.SetString("name", "%" + name + "%");
-               return queryObj.List<OtherReceiving_SpendingEntity>();
+               IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+               session.Close();
+               return list;
 
            }
            catch (ADOException ex)
@@ -93,7 +97,9 @@ namespace HibernateDAO
                queryObj.SetString("name", "%" + name + "%");
                queryObj.SetDateTime("startDate", startDate.Date);
                queryObj.SetDateTime("endDate", endDate.Date.AddDays(1));
-               return queryObj.List<OtherReceiving_SpendingEntity>();
+               IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+               session.Close();
+               return list;
 
            }
            catch (ADOException ex)
@@ -121,7 +127,9 @@ namespace HibernateDAO
                string hql = "FROM OtherReceiving_SpendingEntity as entity WHERE entity.Name like :name AND entity.IsReceive = 1 ";
                IQuery queryObj = session.CreateQuery(hql);
                queryObj.SetString("name", "%" + name + "%");
-               return queryObj.List<OtherReceiving_SpendingEntity>();
+               IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+               session.Close();
+               return list;
 
            }
            catch (ADOException ex)
@@ -151,7 +159,9 @@ namespace HibernateDAO
                 string hql = "FROM OtherReceiving_SpendingEntity as entity WHERE entity.Receipt_Expense.Id = ? ";
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, id);
-                return queryObj.List<OtherReceiving_SpendingEntity>();
+                IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+                session.Close();
+                return list;
              
             }
             catch (ADOException ex)
@@ -179,7 +189,9 @@ namespace HibernateDAO
                 string hql = "FROM OtherReceiving_SpendingEntity as entity WHERE entity.Receipt_Expense.Id = ? ";
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, id);
-                return queryObj.List<OtherReceiving_SpendingEntity>();
+                IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+                session.Close();
+                return list;
 
             }
             catch (ADOException ex)
@@ -207,7 +219,9 @@ namespace HibernateDAO
                 string hql = "FROM OtherReceiving_SpendingEntity as entity WHERE entity.ExpenseOtherID = ? ";
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, id);
-                return queryObj.List<OtherReceiving_SpendingEntity>();
+                IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+                session.Close();
+                return list;
 
             }
             catch (ADOException ex)
@@ -235,7 +249,9 @@ namespace HibernateDAO
                 string hql = "FROM OtherReceiving_SpendingEntity as entity WHERE entity.ReceiveOtherID = ? ";
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, id);
-                return queryObj.List<OtherReceiving_SpendingEntity>();
+                IList<OtherReceiving_SpendingEntity> list = queryObj.List<OtherReceiving_SpendingEntity>();
+                session.Close();
+                return list;
 
             }
             catch (ADOException ex)

@@ -230,8 +230,7 @@ namespace HibernateDAO
                     entity=fillSummaryInfo(entity);
                     patientSummaries.Add(entity);
                 }
-                // The session opened for this method is not closed on this success path. Only the
-                // catch branches close it.
+                session.Close();
                 return patientSummaries;
             }
             catch (ADOException adoEx) { CloseSession(session); throw CheckDisConnection(adoEx); }
@@ -244,8 +243,7 @@ namespace HibernateDAO
             }
         }
         /// <summary>
-        /// Adds first and last visit dates and contact fields to a summary row. This method's
-        /// session is likewise closed only on failure.
+        /// Adds first and last visit dates and contact fields to a summary row.
         /// </summary>
         private PatientSummaryEntity fillSummaryInfo(PatientSummaryEntity entity)
         {
@@ -253,11 +251,11 @@ namespace HibernateDAO
             try
             {
 
-                string HQL = "SELECT examination.PatientID, MIN(examination.StartDate),MAX(examination.StartDate),examination.StartDate  "+
+                string HQL = "SELECT examination.PatientID, MIN(examination.StartDate),MAX(examination.StartDate)  "+
                                 " FROM ExaminationEntity AS examination "+
                                 " GROUP BY examination.PatientID "+
                                 " HAVING (examination.PatientID=?) "+
-                                " ORDER BY examination.StartDate ASC ;";
+                                " ORDER BY MIN(examination.StartDate) ASC ;";
 
                 IQuery query = session.CreateQuery(HQL);
                 query.SetInt32(0, entity.PatientID);
@@ -265,6 +263,7 @@ namespace HibernateDAO
                 // UniqueResult expects at most one row. The HAVING clause on PatientID keeps it to
                 // a single group.
                 object[] objEnt = (object[])query.UniqueResult();
+                session.Close();
 
                 if (objEnt != null)
                 {

@@ -27,8 +27,6 @@ namespace HibernateDAO
         /// </summary>
         public System.Collections.Generic.IList<PaymentRecordEntity> SelectAllByExaminationID(ExaminationEntity entity)
         {
-            // The session is not closed on success, because the list is returned straight from the
-            // query.
             ISession session = createSession();
             try
             {
@@ -40,7 +38,9 @@ namespace HibernateDAO
                                 "WHERE ep_entity.Id.ExaminationID = ?";
                 IQuery query = session.CreateQuery(strHQL);
                 query.SetInt32(0, entity.Id);
-                return query.List<PaymentRecordEntity>();
+                IList<PaymentRecordEntity> list = query.List<PaymentRecordEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {
@@ -73,7 +73,9 @@ namespace HibernateDAO
                                 "WHERE ep_entity.Examination.Id = ?";
                 IQuery query = session.CreateQuery(strHQL);
                 query.SetInt32(0, i);
-                return query.List<PaymentRecordEntity>();
+                IList<PaymentRecordEntity> list = query.List<PaymentRecordEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {
@@ -107,7 +109,9 @@ namespace HibernateDAO
                 IQuery query = session.CreateQuery(strHQL);
                 
                 query.SetInt32(0, i);
-                return query.List<PaymentRecordEntity>();
+                IList<PaymentRecordEntity> list = query.List<PaymentRecordEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {

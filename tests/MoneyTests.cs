@@ -56,9 +56,9 @@ namespace HibernateDAO.Tests
             }
             int[] paymentIds = { first.Id, second.Id };
 
-            Assert.Equal(200, f.CreateExamination_PaymentDAO().SumMoneyPaymentOfExamination(exam.Id));
+            Assert.Equal(200, TestDatabase.ClosesItsSessions(() => f.CreateExamination_PaymentDAO().SumMoneyPaymentOfExamination(exam.Id)));
             Assert.Equal(0, f.CreateExamination_PaymentDAO().SumMoneyPaymentOfExamination(unpaid.Id));
-            Examination_PaymentEntity link = Assert.Single(f.CreateExamination_PaymentDAO().SelectByPaymentRecordId(first.Id));
+            Examination_PaymentEntity link = Assert.Single(TestDatabase.ClosesItsSessions(() => f.CreateExamination_PaymentDAO().SelectByPaymentRecordId(first.Id)));
             Assert.Equal(exam.Id, link.Examination.Id);
 
             Assert.Equal(paymentIds, Ids(f.CreatePaymentRecordDAO().SelectAllByExaminationID(exam), p => p.Id));

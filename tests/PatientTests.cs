@@ -141,7 +141,7 @@ namespace HibernateDAO.Tests
             Assert.Equal(new[] { p1.Id, p2.Id }, provinces.SelectAllProvinceByIdNational(nation.Id).Select(x => x.Id).OrderBy(x => x));
             Assert.Equal(nation.Id, provinces.SelectAllProvinceById(p2.Id).NationalID);
             Assert.Null(provinces.SelectAllProvinceById(int.MaxValue));
-            Assert.Equal(d1.Id, Assert.Single(districts.SelectAllDistrictByIdNationalandIDProvince(nation.Id, p1.Id)).Id);
+            Assert.Equal(d1.Id, Assert.Single(TestDatabase.ClosesItsSessions(() => districts.SelectAllDistrictByIdNationalandIDProvince(nation.Id, p1.Id))).Id);
             Assert.Equal(p2.Id, districts.SelectAllDistrictById(d2.Id).ProvinceID);
             Assert.Null(districts.SelectAllDistrictById(int.MaxValue));
         }

@@ -1,6 +1,8 @@
 using System;
 using Entities.Commons;
 using HibernateDAO.Factories;
+using NHibernate;
+using NHibernate.Stat;
 using Xunit;
 
 // The current session in PersistentObject is shared, so tests run one at a time.
@@ -32,6 +34,19 @@ namespace HibernateDAO.Tests
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        /// <summary>Runs a DAO call and checks that every session it opened is closed again.</summary>
+        public static T ClosesItsSessions<T>(Func<T> call)
+        {
+            ISession probe = PersistentObject.getPersistentObject().createSession();
+            IStatistics statistics = probe.SessionFactory.Statistics;
+            probe.Close();
+            statistics.IsStatisticsEnabled = true;
+            long open = statistics.SessionOpenCount - statistics.SessionCloseCount;
+            T result = call();
+            Assert.Equal(open, statistics.SessionOpenCount - statistics.SessionCloseCount);
+            return result;
         }
 
         private static string Setting(string name, string fallback)

@@ -182,7 +182,7 @@ namespace HibernateDAO.Tests
             Examination(patient, setter, null, day.AddDays(7).AddHours(16), 40, 30, 5);
             Examination(patient, setter, null, day.AddHours(9), 100, 60, 10);
 
-            IList<Entities.TOs.PatientSummaryEntity> summaries = factory.CreatePatientDAO().getPatientSummary();
+            IList<Entities.TOs.PatientSummaryEntity> summaries = TestDatabase.ClosesItsSessions(() => factory.CreatePatientDAO().getPatientSummary());
 
             Entities.TOs.PatientSummaryEntity s = Assert.Single(summaries, x => x.PatientID == patient.Id);
             Assert.Equal(new object[] { 140.0, 90.0, 15.0, day.AddHours(9), day.AddDays(7).AddHours(16) },
