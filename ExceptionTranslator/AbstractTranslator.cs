@@ -7,7 +7,7 @@ using NHibernate;
 namespace ExceptionTranslator
 {
     /// <summary>
-    /// Turns an NHibernate ADO error into the exception the DAOs throw.
+    /// Turns an NHibernate error into the exception the DAOs throw.
     /// </summary>
     public abstract class AbstractTranslator
     {
@@ -15,7 +15,7 @@ namespace ExceptionTranslator
         /// DBConnectionException when the driver could not reach or log in to the server, else a
         /// CommonException with the error's message.
         /// </summary>
-        public static Exception ThrowException(ADOException e)
+        public static Exception ThrowException(HibernateException e)
         {
             for (Exception inner = e; inner != null; inner = inner.InnerException)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Data;
+using System.Data.Common;
 
 using NHibernate;
 using NHibernate.Cfg;
@@ -234,8 +235,15 @@ namespace HibernateDAO
                     c.Properties.Remove(_connectStringName);
                 }
                 // This builds the connection string from the static connectinfo, for example
-                // "Server=host;Port=3306;Database=db;User ID=u;Password=p;".
-                c.Properties.Add(_connectStringName, "Server=" + connectinfo.Server + ";Port=" + connectinfo.Port + ";Database=" + connectinfo.DBName + ";User ID=" + connectinfo.User + ";Password=" + connectinfo.Pass + ";");
+                // "Server=host;Port=3306;Database=db;User ID=u;Password=p". The builder quotes a
+                // value that holds a separator, so it stays one value.
+                DbConnectionStringBuilder connectString = new DbConnectionStringBuilder();
+                connectString.Add("Server", connectinfo.Server);
+                connectString.Add("Port", connectinfo.Port);
+                connectString.Add("Database", connectinfo.DBName);
+                connectString.Add("User ID", connectinfo.User);
+                connectString.Add("Password", connectinfo.Pass);
+                c.Properties.Add(_connectStringName, connectString.ConnectionString);
 
                 _SessionFactory = c.BuildSessionFactory();
             }

@@ -134,7 +134,8 @@ namespace HibernateDAO.Base
                 // Rollback runs before Close so a half-finished shared transaction is not
                 // committed; any failure here is swallowed so the caller still sees the original
                 // error.
-                sess.Transaction.Rollback();
+                if (sess.Transaction.IsActive)
+                    sess.Transaction.Rollback();
                 sess.Close();
                 // Restart resets the shared persistence state after a failure, so every DAO using
                 // the same PersistentObject is affected, not just this one.

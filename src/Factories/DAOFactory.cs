@@ -29,10 +29,11 @@ namespace HibernateDAO.Factories
         /// </summary>
         public override bool checkConnection(Entities.Commons.ConnectInfo connectinfo)
         {
+            ISession session = null;
             try
             {
                 PersistentObject persistent = PersistentObject.getPersistentToCheck(connectinfo);
-                ISession session = persistent.createSession();
+                session = persistent.createSession();
                 // Any connection the session already holds is closed first, so the explicit Open
                 // below starts from a closed state.
                 if (session.IsOpen)
@@ -40,8 +41,7 @@ namespace HibernateDAO.Factories
                     session.Connection.Close();
                 }
                 session.Connection.Open();
-                // True only if the reopened connection reports Open. The session is closed only on
-                // this path.
+                // True only if the reopened connection reports Open.
                 Boolean retValue = (Boolean)(session.Connection.State == ConnectionState.Open);
                 session.Close();
                 return retValue;
@@ -50,10 +50,12 @@ namespace HibernateDAO.Factories
             {
                 // Database-level failures are reported as a connection failure rather than a raw
                 // NHibernate error.
+                if (session != null) session.Close();
                 throw new DBConnectionException();
             }
             catch (Exception e)
             {
+                if (session != null) session.Close();
                 throw e;
             }
         }
@@ -77,12 +79,14 @@ namespace HibernateDAO.Factories
                 session.Close();
                 return retValue;
             }
-            catch (ADOException)
+            catch (Exception e) when (e is ADOException || e is DbException)
             {
+                session.Close();
                 throw new DBConnectionException();
             }
             catch (Exception e)
             {
+                session.Close();
                 throw e;
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using DAOInterfaces.Transactions;
 using NHibernate;
+using ExceptionTranslator;
 
 namespace HibernateDAO.Transactions
 {
@@ -25,7 +26,7 @@ namespace HibernateDAO.Transactions
             {
                 session.Transaction.Begin();
             }
-            catch (ADOException e)
+            catch (HibernateException e)
             {
                 CheckDisConnection(e);
             }
@@ -81,13 +82,13 @@ namespace HibernateDAO.Transactions
         }
 
         /// <summary>
-        /// Connection failures are matched only by the exact text "cannot open connection". Every
-        /// other ADO error becomes a generic CommonException.
+        /// Connection failures are the errors the translator reports as DBConnectionException.
+        /// Every other error becomes a generic CommonException.
         /// </summary>
-        private void CheckDisConnection(ADOException e)
+        private void CheckDisConnection(HibernateException e)
         {
             if (e == null) return;
-            if (e.ToString().Trim() == "cannot open connection")
+            if (AbstractTranslator.ThrowException(e) is AppcationExceptions.ConnectionException.DBConnectionException)
             {
                 throw new AppcationExceptions.ConnectionException.DBConnectionException();
             }
