@@ -33,8 +33,6 @@ namespace HibernateDAO
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, groupState);
                 IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
-                // The session is closed only on this success path. Methods without this line leave
-                // their session open after returning.
                 session.Close();
                 return list;
             }
@@ -100,6 +98,7 @@ namespace HibernateDAO
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, id);
                 IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
+                session.Close();
                 // Both a null list and an empty list map to null, so callers need only one check.
                 if (list == null || list.Count <= 0) return null;
                 return list[0];
@@ -129,7 +128,9 @@ namespace HibernateDAO
                 string hql = "Select employee From UserEntity as userEntity inner join userEntity.Employee as  employee Where (userEntity.Group.Id=?)";
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, groupId);
-                return queryObj.List<EmployeeEntity>();
+                IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {
@@ -155,6 +156,7 @@ namespace HibernateDAO
                 string hql = "SELECT new EmployeeEntity(entity.Id,entity.FirstName,entity.Name,entity.Birthday,entity.Sex,entity.NativeCountry,entity.Address,entity.IdentityCard,entity.Phone,entity.MobiPhone,entity.DateJoin,entity.Email,entity.Color) FROM EmployeeEntity as entity";
                 IQuery queryObj = session.CreateQuery(hql);
                 IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
+                session.Close();
                 return list;
             }
             catch (ADOException ex)
@@ -182,11 +184,10 @@ namespace HibernateDAO
                 string hql = "SELECT new EmployeeEntity(entity.Picture) FROM EmployeeEntity as entity WHERE entity.Id=?";
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32(0, id);
-                // UniqueResult gives null when no row matches. The dereference on the next line
-                // then throws, and that exception is reported as CommonException code 5 rather
-                // than as a missing row.
+                // UniqueResult gives null when no row matches, and then the picture is null too.
                 EmployeeEntity en = queryObj.UniqueResult<EmployeeEntity>();
-                return en.Picture;
+                session.Close();
+                return en == null ? null : en.Picture;
             }
             catch (ADOException ex)
             {
@@ -214,6 +215,7 @@ namespace HibernateDAO
                 string hql = "SELECT new EmployeeEntity(entity.Id,entity.FirstName,entity.Name) FROM EmployeeEntity as entity WHERE entity.Id not in ( Select user.Id From UserEntity as user)";
                 IQuery queryObj = session.CreateQuery(hql);
                 IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
+                session.Close();
                 return list;
             }
             catch (ADOException ex)
@@ -250,6 +252,7 @@ namespace HibernateDAO
                 // to make the result true.
                 if  (!(user==null && lstSalary.Count<=0 && lstPayroll.Count<=0))
                     kq = true;
+                session.Close();
             }
             catch (ADOException ex)
             {
@@ -277,7 +280,9 @@ namespace HibernateDAO
             {
                 string hql = "SELECT new EmployeeEntity(entity.Id,entity.FirstName,entity.Name,entity.Birthday) FROM EmployeeEntity as entity ";
                 IQuery queryObj = session.CreateQuery(hql);
-                return queryObj.List<EmployeeEntity>();
+                IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
+                session.Close();
+                return list;
             }
 
             catch (ADOException ex)
@@ -305,7 +310,9 @@ namespace HibernateDAO
             {
                 string hql = "SELECT new EmployeeEntity(entity.Id,entity.FirstName,entity.Name) FROM EmployeeEntity as entity WHERE entity.Id in ( Select user.Id From UserEntity as user)";
                 IQuery queryObj = session.CreateQuery(hql);
-                return queryObj.List<EmployeeEntity>();
+                IList<EmployeeEntity> list = queryObj.List<EmployeeEntity>();
+                session.Close();
+                return list;
             }
 
             catch (ADOException ex)

@@ -29,7 +29,9 @@ namespace HibernateDAO
                 IQuery q = s.CreateQuery(hql);
                 q.SetDateTime("fromDate", fromDate.Date);
                 q.SetDateTime("toDate", toDate.Date.AddDays(1));
-                return q.List<LogEntity>();
+                IList<LogEntity> list = q.List<LogEntity>();
+                s.Close();
+                return list;
             }
             catch (NHibernate.ADOException ex)
             {

@@ -27,7 +27,9 @@ namespace HibernateDAO
             {
                 ICriteria cr = s.CreateCriteria(typeof(ModuleEntity));
                 cr.AddOrder(Order.Asc("Displayed"));
-                return cr.List<ModuleEntity>();
+                IList<ModuleEntity> list = cr.List<ModuleEntity>();
+                s.Close();
+                return list;
             }
             catch (NHibernate.ADOException ex)
             {

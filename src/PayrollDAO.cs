@@ -33,6 +33,7 @@ namespace HibernateDAO
                 query.SetInt32("year", year);
 
                 Object obj = query.UniqueResult();
+                session.Close();
                 return Convert.ToBoolean(obj);
             }
             catch (ADOException e)
@@ -67,7 +68,9 @@ namespace HibernateDAO
                 query.SetInt32("year", year);
                 query.SetInt32("month", month);
 
-                return Convert.ToDecimal(query.UniqueResult());
+                decimal sum = Convert.ToDecimal(query.UniqueResult());
+                session.Close();
+                return sum;
             }
             catch (ADOException e)
             {
@@ -97,7 +100,9 @@ namespace HibernateDAO
 
                 query.SetInt32("Id", entity.Id);
 
-                return query.List<PayrollEntity>();
+                IList<PayrollEntity> list = query.List<PayrollEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {

@@ -32,7 +32,9 @@ namespace HibernateDAO
                 IQuery queryObj = session.CreateQuery(hql);
                 queryObj.SetInt32("year", year);
                 queryObj.SetInt32("month", month);
-                return queryObj.List<SalaryEntity>();
+                IList<SalaryEntity> list = queryObj.List<SalaryEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {
@@ -62,7 +64,9 @@ namespace HibernateDAO
                 queryObj.SetInt32("Id", entity.Id);
                 queryObj.SetInt32("year", year);
                 queryObj.SetInt32("month", month);
-                return queryObj.List<SalaryEntity>();
+                IList<SalaryEntity> list = queryObj.List<SalaryEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {
@@ -91,7 +95,9 @@ namespace HibernateDAO
                 queryObj.SetInt32("Id", entity.Id);
                 queryObj.SetInt32("year", DateTime.Now.Year);
                 queryObj.SetInt32("month", DateTime.Now.Month);
-                return queryObj.List<SalaryEntity>();
+                IList<SalaryEntity> list = queryObj.List<SalaryEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {
@@ -122,7 +128,9 @@ namespace HibernateDAO
                 queryObj.SetInt32("year_start", year_start);
                 queryObj.SetInt32("month_end", month_end);
                 queryObj.SetInt32("year_end", year_end);
-                return queryObj.List<SalaryEntity>();
+                IList<SalaryEntity> list = queryObj.List<SalaryEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {
@@ -147,6 +155,7 @@ namespace HibernateDAO
             {
                 string hql = "SELECT entity FROM SalaryEntity as entity WHERE entity.Employee.Id = ? ";
                 IList<SalaryEntity> lstSalary = session.CreateQuery(hql).SetInt32(0, id).List<SalaryEntity>();
+                session.Close();
                 return lstSalary;
             }
             catch (ADOException ex)
@@ -176,7 +185,9 @@ namespace HibernateDAO
                 queryObj.SetInt32("Id", entity.Id);
                 queryObj.SetInt32("year", year);
                 queryObj.SetInt32("month", month);
-                return queryObj.List<SalaryEntity>();
+                IList<SalaryEntity> list = queryObj.List<SalaryEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {

@@ -20,7 +20,7 @@ using AppcationExceptions;
 namespace HibernateDAO
 {
     /// <summary>
-    /// Payroll deduction queries by month and year. Successful calls leave their session open.
+    /// Payroll deduction queries by month and year.
     /// </summary>
     public class SubtractPayrollDAO : BaseDAO<SubtractPayrollEntity, int>, ISubtractPayrollDAO
     {
@@ -37,7 +37,9 @@ namespace HibernateDAO
                 query.SetInt32("year", year);
                 query.SetInt32("month", month);
 
-                return query.List<SubtractPayrollEntity>();
+                IList<SubtractPayrollEntity> list = query.List<SubtractPayrollEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException adoEx) { CloseSession(session); throw CheckDisConnection(adoEx); }
             catch
@@ -64,7 +66,9 @@ namespace HibernateDAO
                     query.SetInt32("year", year);
                     query.SetInt32("month", month);
 
-                    return query.List<SubtractPayrollEntity>();
+                    IList<SubtractPayrollEntity> list = query.List<SubtractPayrollEntity>();
+                    session.Close();
+                    return list;
                 }
             }
             catch (ADOException adoEx) { CloseSession(session); throw CheckDisConnection(adoEx); }
@@ -77,6 +81,7 @@ namespace HibernateDAO
             }
 
             // Reached only when entity is null. Callers get an empty list, never null.
+            session.Close();
             return new List<SubtractPayrollEntity>();
         }
 
@@ -99,7 +104,9 @@ namespace HibernateDAO
 
                     // sum() over no rows yields null, and Convert.ToDecimal(null) returns 0, so a
                     // month with no deductions gives 0.
-                    return Convert.ToDecimal(query.UniqueResult());
+                    decimal sum = Convert.ToDecimal(query.UniqueResult());
+                    session.Close();
+                    return sum;
                 }
             }
             catch (ADOException adoEx) { CloseSession(session); throw CheckDisConnection(adoEx); }
@@ -111,6 +118,7 @@ namespace HibernateDAO
                 throw sqlE;
             }
 
+            session.Close();
             return 0;
         }
     }

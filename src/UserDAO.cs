@@ -31,6 +31,7 @@ namespace HibernateDAO
                 query.Add(Restrictions.Eq("UserName", username));
                 query.Add(Restrictions.Eq("Password", password));
                 UserEntity user = query.UniqueResult<UserEntity>();
+                s.Close();
                 return user;
             }
             catch (NHibernate.ADOException ex)
@@ -58,7 +59,9 @@ namespace HibernateDAO
                 string str = "SELECT new UserEntity(entity.Id) FROM UserEntity as entity WHERE entity.Group.Id = ?";
                 IQuery query = s.CreateQuery(str);
                 query.SetInt32(0, groupID);
-                return query.List<UserEntity>();
+                IList<UserEntity> list = query.List<UserEntity>();
+                s.Close();
+                return list;
             }
             catch (NHibernate.ADOException ex)
             {
@@ -90,16 +93,18 @@ namespace HibernateDAO
                 {
                     id = (string)reader.GetString(2);
                     string id1;
-                    id1 = id.Substring(0, id.Length - 5);
+                    id1 = id.LastIndexOf(':') > 0 ? id.Substring(0, id.LastIndexOf(':')) : id;
                     ids.Add(id1);
                 }
+                reader.Close();
                 s.Connection.Close();
+                s.Close();
 
-                int count = 1;
-                for (int i = 0; i < ids.Count - 1; i++)
+                int count = 0;
+                for (int i = 0; i < ids.Count; i++)
                 {
                     string str = (string)ids[i].ToString();
-                    if (str != ids[i + 1].ToString())
+                    if (ids.IndexOf(str) == i)
                         count++;
                 }
                 return count;

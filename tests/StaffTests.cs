@@ -5,6 +5,7 @@ using Entities;
 using DAOInterfaces;
 using Entities.PrimaryKeys;
 using HibernateDAO.Factories;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace HibernateDAO.Tests
@@ -57,14 +58,27 @@ namespace HibernateDAO.Tests
             string name = TestDatabase.Unique("login");
             NewUser(e, g, name, "secret");
 
-            UserEntity user = f.CreateUserDAO().LogIn(name, "secret");
+            UserEntity user = TestDatabase.ClosesItsSessions(() => f.CreateUserDAO().LogIn(name, "secret"));
             Assert.Equal(e.Id, user.Id);
             Assert.Equal(g.Id, user.Group.Id);
             Assert.Equal(e.FirstName, user.Employee.FirstName);
             Assert.Null(f.CreateUserDAO().LogIn(name, "Secret"));
 
-            Assert.Equal(new[] { e.Id }, f.CreateUserDAO().SelectUserWithIdByGroupID(g.Id).Select(u => u.Id));
-            Assert.True(f.CreateUserDAO().SelectCountCurrentConnection() >= 1);
+            Assert.Equal(new[] { e.Id }, TestDatabase.ClosesItsSessions(() => f.CreateUserDAO().SelectUserWithIdByGroupID(g.Id)).Select(u => u.Id));
+
+            // A TCP, a socket and another TCP connection: one client host, in rows that are not adjacent.
+            Entities.Commons.ConnectInfo s = TestDatabase.Settings();
+            string account = ";User ID=" + s.User + ";Password=" + s.Pass + ";Pooling=false";
+            string server = "Server=" + s.Server + ";Port=" + s.Port + account;
+            using MySqlConnection tcp = new MySqlConnection(server);
+            tcp.Open();
+            using MySqlConnection socket = new MySqlConnection("Protocol=unix;Server=" + new MySqlCommand("SELECT @@socket", tcp).ExecuteScalar() + account);
+            socket.Open();
+            using MySqlConnection tcp2 = new MySqlConnection(server);
+            tcp2.Open();
+            MySqlCommand hosts = new MySqlCommand("SELECT COUNT(DISTINCT SUBSTRING_INDEX(HOST, ':', 1)) FROM information_schema.PROCESSLIST WHERE USER = @user", tcp2);
+            hosts.Parameters.AddWithValue("@user", s.User);
+            Assert.Equal(Convert.ToInt32(hosts.ExecuteScalar()), f.CreateUserDAO().SelectCountCurrentConnection());
         }
 
         [Fact]
@@ -122,7 +136,7 @@ namespace HibernateDAO.Tests
                 ids.Add(log.Id);
             }
 
-            IList<LogEntity> found = f.CreateLogDAO().SelectAllLogByFromDateToDate(day.AddHours(15), day.AddDays(2).AddHours(1));
+            IList<LogEntity> found = TestDatabase.ClosesItsSessions(() => f.CreateLogDAO().SelectAllLogByFromDateToDate(day.AddHours(15), day.AddDays(2).AddHours(1)));
             Assert.Equal(new[] { ids[1], ids[2] }, Ids(found, x => x.Id, ids.ToArray()).OrderBy(x => x));
         }
 
@@ -141,14 +155,15 @@ namespace HibernateDAO.Tests
             Assert.Equal(picture, byState.Picture);
             EmployeeEntity noPicture = Assert.Single(dao.SelectEmployeeByGroupStateWithNoPicture(state));
             Assert.Equal(new object[] { user.Id, first, null }, new object[] { noPicture.Id, noPicture.FirstName, noPicture.Picture });
-            Assert.Equal(user.Id, Assert.Single(dao.SelectEmployeeByGroupId(g.Id)).Id);
+            Assert.Equal(user.Id, Assert.Single(TestDatabase.ClosesItsSessions(() => dao.SelectEmployeeByGroupId(g.Id))).Id);
 
-            Assert.Equal(card, dao.SelectByIdWithNoPicture(user.Id).IdentityCard);
+            Assert.Equal(card, TestDatabase.ClosesItsSessions(() => dao.SelectByIdWithNoPicture(user.Id)).IdentityCard);
             Assert.Null(dao.SelectByIdWithNoPicture(-1));
-            Assert.Equal(new[] { user.Id, other.Id }, Ids(dao.SelectAllNotPicture(), x => x.Id, user.Id, other.Id).OrderBy(x => x));
-            Assert.Equal(picture, dao.ByPictureOfEmployeeSelect(user.Id));
-            Assert.Equal(new[] { other.Id }, Ids(dao.SelectAllNotHasAccount(), x => x.Id, user.Id, other.Id));
-            Assert.Equal(new[] { user.Id }, Ids(dao.SelectAllWithIdAndFullName(), x => x.Id, user.Id, other.Id));
+            Assert.Equal(new[] { user.Id, other.Id }, Ids(TestDatabase.ClosesItsSessions(() => dao.SelectAllNotPicture()), x => x.Id, user.Id, other.Id).OrderBy(x => x));
+            Assert.Equal(picture, TestDatabase.ClosesItsSessions(() => dao.ByPictureOfEmployeeSelect(user.Id)));
+            Assert.Equal(new[] { other.Id }, Ids(TestDatabase.ClosesItsSessions(() => dao.SelectAllNotHasAccount()), x => x.Id, user.Id, other.Id));
+            Assert.Equal(new[] { user.Id }, Ids(TestDatabase.ClosesItsSessions(() => dao.SelectAllWithIdAndFullName()), x => x.Id, user.Id, other.Id));
+            Assert.Equal(new[] { user.Id, other.Id }, Ids(TestDatabase.ClosesItsSessions(() => dao.SelectAllSalaryByMonthYear(3, 2010)), x => x.Id, user.Id, other.Id).OrderBy(x => x));
 
             string namePart = name.Substring(2, 6), firstPart = first.Substring(2, 6), cardPart = card.Substring(1, 5);
             Assert.Equal(user.Id, Assert.Single(dao.SelectEmployeeWithNoPicture(user.Id, namePart, firstPart, cardPart)).Id);
@@ -174,7 +189,7 @@ namespace HibernateDAO.Tests
             salaries.Save(others);
             int[] all = ids.Append(others.Id).ToArray();
 
-            Assert.Equal(new[] { ids[0], ids[1], others.Id }, Ids(salaries.SelectAllSalaryOfEmployeeByDateTime(3, 2010), x => x.Id, all).OrderBy(x => x));
+            Assert.Equal(new[] { ids[0], ids[1], others.Id }, Ids(TestDatabase.ClosesItsSessions(() => salaries.SelectAllSalaryOfEmployeeByDateTime(3, 2010)), x => x.Id, all).OrderBy(x => x));
             Assert.Equal(new[] { ids[0], ids[1] }, salaries.SelectAllSalaryOfEmployeeByEmployeeAndDateTime(e, 3, 2010).Select(x => x.Id).OrderBy(x => x));
             Assert.Equal(new[] { ids[1], ids[2] }, salaries.SelectAllSalaryOfEmployeeByTime(e, 12, 2009, 4, 2010).Select(x => x.Id).OrderBy(x => x));
             Assert.Equal(ids.Take(3), salaries.SalaryCurrentOfEmployee(e).Select(x => x.Id).OrderBy(x => x));
@@ -184,10 +199,10 @@ namespace HibernateDAO.Tests
             IPayrollDAO payrolls = f.CreatePayrollDAO();
             payrolls.Save(new PayrollEntity { Id = new PayrollPK { EmployeeID = e.Id, MonthPayroll = 3, YearPayroll = 2010 }, IsPay = true, Amount = 100.5m });
             payrolls.Save(new PayrollEntity { Id = new PayrollPK { EmployeeID = e.Id, MonthPayroll = 4, YearPayroll = 2010 }, IsPay = false, Amount = 7m });
-            Assert.True(payrolls.CheckIsPayOfPayRoll(3, 2010, e));
+            Assert.True(TestDatabase.ClosesItsSessions(() => payrolls.CheckIsPayOfPayRoll(3, 2010, e)));
             Assert.False(payrolls.CheckIsPayOfPayRoll(4, 2010, e));
-            Assert.Equal(100.5m, payrolls.SumPayroll(e, 3, 2010));
-            Assert.Equal(new[] { 3, 4 }, payrolls.SelectAllPayrollOfEmployee(e).Select(x => x.MonthPayroll).OrderBy(x => x));
+            Assert.Equal(100.5m, TestDatabase.ClosesItsSessions(() => payrolls.SumPayroll(e, 3, 2010)));
+            Assert.Equal(new[] { 3, 4 }, TestDatabase.ClosesItsSessions(() => payrolls.SelectAllPayrollOfEmployee(e)).Select(x => x.MonthPayroll).OrderBy(x => x));
 
             IAdditionalPayrollDAO adds = f.CreateAdditionalPayrollDAO();
             ISubtractPayrollDAO subs = f.CreateSubtractPayrollDAO();
@@ -202,7 +217,7 @@ namespace HibernateDAO.Tests
             Assert.Equal(30m, adds.SumAdditionalPayroll(e, 3, 2010));
             Assert.Empty(adds.SelectAllAdditionalPayrollByEmployeeAndDatetime(null, 3, 2010));
             Assert.Equal(0m, adds.SumAdditionalPayroll(null, 3, 2010));
-            Assert.Equal(new[] { e.Id, e.Id, other.Id }, Ids(subs.SelectAllSubtractPayrollByDatetime(3, 2010), x => x.Employee.Id, people).OrderBy(x => x));
+            Assert.Equal(new[] { e.Id, e.Id, other.Id }, Ids(TestDatabase.ClosesItsSessions(() => subs.SelectAllSubtractPayrollByDatetime(3, 2010)), x => x.Employee.Id, people).OrderBy(x => x));
             Assert.Equal(2, subs.SelectAllSubtractPayrollByEmployeeAndDatetime(e, 3, 2010).Count);
             Assert.Equal(30m, subs.SumSubtractPayroll(e, 3, 2010));
             Assert.Empty(subs.SelectAllSubtractPayrollByEmployeeAndDatetime(null, 3, 2010));
@@ -219,7 +234,7 @@ namespace HibernateDAO.Tests
 
             IEmployeeDAO dao = f.CreateEmployeeDAO();
             Assert.Equal(new[] { false, true, true, true },
-                new[] { none, withUser, withSalary, withPayroll }.Select(x => dao.FindEmployeeExist(x.Id)));
+                new[] { none, withUser, withSalary, withPayroll }.Select(x => TestDatabase.ClosesItsSessions(() => dao.FindEmployeeExist(x.Id))));
         }
     }
 }
