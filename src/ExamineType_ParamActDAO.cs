@@ -36,7 +36,9 @@ namespace HibernateDAO
                 IQuery query = session.CreateQuery(HQL);                
                     query.SetInt32(0, entity.Id);
 
-                return query.List<ExamineType_ParamActEntity>();
+                IList<ExamineType_ParamActEntity> list = query.List<ExamineType_ParamActEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException adoEx) { CloseSession(session); throw CheckDisConnection(adoEx); }
             catch

@@ -15,23 +15,31 @@ namespace HibernateDAO
     {
         /// <summary>
         /// The existence check by Id decides between Save for a new row and Update for an existing
-        /// one. Nothing here catches failures, so an exception leaves the transaction uncommitted.
+        /// one. A failure rolls the transaction back, closes the session and is rethrown as it is.
         /// </summary>
         public void SaveOrUpdate(MedicineEntity entity)
         {
             ISession session = this.createSession();
-            session.Transaction.Begin();
-            MedicineEntity dbEntity = this.SelectById(entity.Id);
-            if (dbEntity == null)
+            try
             {
-                session.Save(entity);
+                session.Transaction.Begin();
+                MedicineEntity dbEntity = this.SelectById(entity.Id);
+                if (dbEntity == null)
+                {
+                    session.Save(entity);
+                }
+                else
+                {
+                    session.Update(entity);
+                }
+                session.Transaction.Commit();
+                session.Close();
             }
-            else
+            catch
             {
-                session.Update(entity);
+                this.CloseSession(session);
+                throw;
             }
-            // The session is not closed after commit.
-            session.Transaction.Commit();
         }
 
         /// <summary>
@@ -49,8 +57,6 @@ namespace HibernateDAO
                 query.SetString("name", "%" + name + "%");
 
                 IList<MedicineEntity> response = query.List<MedicineEntity>();
-                // Unlike the other queries in this class, this one closes the session before
-                // returning the list.
                 session.Close();
 
                 return response;
@@ -83,7 +89,9 @@ namespace HibernateDAO
 
                 query.SetInt32(0, paramPrescriptionID);
 
-                return query.List<MedicineEntity>();
+                IList<MedicineEntity> list = query.List<MedicineEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {
@@ -110,7 +118,9 @@ namespace HibernateDAO
 
                 query.SetString("code", "%" + code + "%");
                 query.SetString("name", "%" + name + "%");
-                return query.List<MedicineEntity>();
+                IList<MedicineEntity> list = query.List<MedicineEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {
@@ -141,7 +151,9 @@ namespace HibernateDAO
 
                 query.SetString("code", code);
 
-                return query.UniqueResult<MedicineEntity>();
+                MedicineEntity medicine = query.UniqueResult<MedicineEntity>();
+                session.Close();
+                return medicine;
             }
             catch (ADOException e)
             {

@@ -24,7 +24,9 @@ namespace HibernateDAO
                 IQuery qry = session.CreateQuery(hql);
                 // Binds the flag to the single positional placeholder at index 0.
                 qry.SetInt32(0, isDaNhap);
-                return qry.List<NhapKhoThuocEntity>();
+                IList<NhapKhoThuocEntity> list = qry.List<NhapKhoThuocEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException ex)
             {

@@ -30,8 +30,9 @@ namespace HibernateDAO
                 query.SetString("code", "%" + code + "%");
                 query.SetString("name", "%" + name + "%");
 
-                // On success the session stays open and is not closed here.
-                return query.List<ParamPrescriptionEntity>();
+                IList<ParamPrescriptionEntity> list = query.List<ParamPrescriptionEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {
@@ -67,7 +68,9 @@ namespace HibernateDAO
 
                 // UniqueResult returns null when nothing matches and throws when more than one row
                 // matches. That second failure is rethrown as the generic read error below.
-                return query.UniqueResult<ParamPrescriptionEntity>();
+                ParamPrescriptionEntity entity = query.UniqueResult<ParamPrescriptionEntity>();
+                session.Close();
+                return entity;
             }
             catch (ADOException e)
             {
@@ -96,7 +99,9 @@ namespace HibernateDAO
 
                 query.SetInt32(0, id);
 
-                return query.List<ParamPrescriptionEntity>();
+                IList<ParamPrescriptionEntity> list = query.List<ParamPrescriptionEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException e)
             {

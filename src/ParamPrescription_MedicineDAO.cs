@@ -28,7 +28,9 @@ namespace HibernateDAO
                 string sql = "FROM ParamPrescription_MedicineEntity as entity WHERE entity.Id.ParamPrescriptionID = ?";
                 IQuery query = session.CreateQuery(sql);
                 query.SetInt32(0, paramPrescriptionID);
-                return query.List<ParamPrescription_MedicineEntity>();
+                IList<ParamPrescription_MedicineEntity> list = query.List<ParamPrescription_MedicineEntity>();
+                session.Close();
+                return list;
             }
             catch (ADOException adoEx)
             {
@@ -64,7 +66,9 @@ namespace HibernateDAO
 
                 // Returns null when no row matches; more than one match makes UniqueResult throw,
                 // which ends up as error code 5.
-                return query.UniqueResult<ParamPrescription_MedicineEntity>();
+                ParamPrescription_MedicineEntity entity = query.UniqueResult<ParamPrescription_MedicineEntity>();
+                session.Close();
+                return entity;
             }
             catch (ADOException adoEx)
             {

@@ -64,16 +64,17 @@ namespace HibernateDAO
         }
 
         /// <summary>
-        /// The MedicalCenter argument is not used. This returns every treatment with state true.
+        /// Every treatment of one medical center with state true.
         /// </summary>
         public IList SelectTreatmIllnessByMedicalCenter(int MedicalCenter)
         {
             ISession session = createSession();
             try
             {
-                string HQL = "FROM TreatmIllnessEntity AS entity WHERE entity.TreatmIllnessState = true ORDER BY entity.Id ASC";
+                string HQL = "FROM TreatmIllnessEntity AS entity WHERE entity.MedicalCenterEntity.Id = ? AND entity.TreatmIllnessState = true ORDER BY entity.Id ASC";
 
                 IQuery query = session.CreateQuery(HQL);
+                query.SetInt32(0, MedicalCenter);
                 IList list = query.List();
                 //Select and close session, this work is over
                 session.Close();
@@ -94,12 +95,13 @@ namespace HibernateDAO
             ISession session = createSession();
             try
             {
-                // Despite the parameter name, the string is compared with TreatmIllnessID, and
-                // MedicalCenterID is not used.
-                string HQL = "FROM TreatmIllnessEntity as entity WHERE entity.TreatmIllnessID = ? AND entity.TreatmIllnessState = true ORDER BY entity.Id ASC";
+                // The string is compared with the illness code's Id, and the center with the
+                // treatment's medical center.
+                string HQL = "FROM TreatmIllnessEntity as entity WHERE entity.Illnesscode.Id = ? AND entity.MedicalCenterEntity.Id = ? AND entity.TreatmIllnessState = true ORDER BY entity.Id ASC";
 
                 IQuery query = session.CreateQuery(HQL);
                 query.SetString(0, IllnessCodeID);
+                query.SetInt32(1, MedicalCenterID);
                 IList list = query.List();
                 //Select and close session, this work is over
                 session.Close();

@@ -43,9 +43,9 @@ namespace HibernateDAO.Tests
             factory.CreateExamineTypeDAO().Save(new ExamineTypeEntity { ExamineTypeName = tag, ParamPrescription = p1 });
 
             Assert.Equal(Sorted(m1.Id), Ids(medicines.SelectMedicineRecordByName(tag + "Asp"), m => m.Id));
-            Assert.Equal(Sorted(m1.Id), Ids(medicines.SelectAllMedicineByParamPrescriptionID(p1.Id), m => m.Id));
-            Assert.Equal(Sorted(m2.Id), Ids(medicines.SearchMedicine(tag, "Bep"), m => m.Id));
-            Assert.Equal(m1.Id, medicines.SelectByCode(tag + "C1").Id);
+            Assert.Equal(Sorted(m1.Id), Ids(TestDatabase.ClosesItsSessions(() => medicines.SelectAllMedicineByParamPrescriptionID(p1.Id)), m => m.Id));
+            Assert.Equal(Sorted(m2.Id), Ids(TestDatabase.ClosesItsSessions(() => medicines.SearchMedicine(tag, "Bep")), m => m.Id));
+            Assert.Equal(m1.Id, TestDatabase.ClosesItsSessions(() => medicines.SelectByCode(tag + "C1")).Id);
             Assert.Null(medicines.SelectByCode(tag + "C9"));
 
             Assert.Equal(Sorted(p1.Id), Ids(templates.SearchParamPrescription(tag + "P", "Pain"), p => p.Id));
@@ -80,7 +80,9 @@ namespace HibernateDAO.Tests
             medicines.SaveOrUpdate(medicine);
             Assert.NotEqual(0, medicine.Id);
 
-            medicines.SaveOrUpdate(new MedicineEntity { Id = medicine.Id, MedicineCode = tag, MedicineName = "After" });
+            TestDatabase.ClosesItsSessions(() => { medicines.SaveOrUpdate(new MedicineEntity { Id = medicine.Id, MedicineCode = tag, MedicineName = "After" }); return 0; });
+            // A name too long for its column fails the save; the session is still closed.
+            TestDatabase.ClosesItsSessions(() => Assert.ThrowsAny<Exception>(() => medicines.SaveOrUpdate(new MedicineEntity { MedicineCode = tag, MedicineName = new string('x', 300) })));
 
             Assert.Equal("After", medicines.SelectById(medicine.Id).MedicineName);
             Assert.Equal(Sorted(medicine.Id), Ids(medicines.SearchMedicine(tag, ""), m => m.Id));
@@ -179,7 +181,7 @@ namespace HibernateDAO.Tests
             Assert.Equal(Sorted(a2.Id), Ids(acts.SearchBy_Id_Name_IdRelativeParamAct(tag, "", r2.Id, false), a => a.Id));
             Assert.Equal(Sorted(r1.Id), Ids(relatives.SelectRelativeParamByName(tag + "Surg"), r => r.Id));
             Assert.Equal(Sorted(e1.Id), Ids(examineTypes.SelectExamineTypeByName(tag + "First"), e => e.Id));
-            Assert.Equal(Sorted(a1.Id), Ids(typeActs.SelectByExamineType(e1), t => t.Id.ParamActID));
+            Assert.Equal(Sorted(a1.Id), Ids(TestDatabase.ClosesItsSessions(() => typeActs.SelectByExamineType(e1)), t => t.Id.ParamActID));
             Assert.Equal(Sorted(diagnosis.Id), Ids(factory.CreateDiagnosisDAO().SelectDiagnosisByName(tag + "Car"), d => d.Id));
             Assert.Equal(Sorted(resource.Id), Ids(factory.createRecommendedResourcesDAO().SelectRecommendedResourcesByName(tag + "Leaf"), r => r.Id));
         }
