@@ -21,7 +21,7 @@ namespace HibernateDAO
     {
         public IList<AdditionalMaterialEntity> SelectAllAdditionalByDateTime(DateTime fromDate, DateTime toDate)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {
@@ -50,7 +50,7 @@ namespace HibernateDAO
 
         public IList<AdditionalMaterialEntity> SelectAllByIdMaterial(int idMaterial)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 string hql = "Select additionalMaterial From AdditionalMaterialEntity as additionalMaterial " +

@@ -21,7 +21,7 @@ namespace HibernateDAO
     {
         public Examination_ActEntity SelectCommonActByExaminationId(int id)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 string hql = "SELECT entity FROM Examination_ActEntity as entity WHERE (entity.IsCommonAct = 1) and (entity.ExaminationID = ?)";
@@ -48,7 +48,7 @@ namespace HibernateDAO
 
         public IList<Examination_ActEntity> GetListExamine_Act(DateTime startDay, DateTime endDay)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 DateTime startDate = startDay.Date;
@@ -78,7 +78,7 @@ namespace HibernateDAO
 
         public IList<Examination_ActEntity> SelectAllExamination_ActByParamActId(int id)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {
@@ -106,7 +106,7 @@ namespace HibernateDAO
 
         public IList<Examination_ActEntity> SelectAllExamination_ActByParamActIdStatus(int id, int status)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {
@@ -135,7 +135,7 @@ namespace HibernateDAO
 
         public IList<Examination_ActEntity> GetListExamine_Act_ByDateStatus(DateTime startDay, DateTime endDay, int status)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 DateTime startDate = startDay.Date;
@@ -165,7 +165,7 @@ namespace HibernateDAO
         }
         public IList<Examination_ActEntity> GetListExamine_Act_ByDateStatusParamActId(DateTime startDay, DateTime endDay, int status, int idPramAct)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 DateTime startDate = startDay.Date;
@@ -197,7 +197,7 @@ namespace HibernateDAO
 
         public IList<Examination_ActEntity> GetListExamine_ActbyStatus(int status)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
 
@@ -226,7 +226,7 @@ namespace HibernateDAO
 
         public IList<Examination_ActEntity> GetListExamine_ActEmployee(DateTime startDay, DateTime endDay)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 DateTime startDate = startDay.Date;

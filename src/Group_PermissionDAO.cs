@@ -21,7 +21,7 @@ namespace HibernateDAO
     {
         public override Entities.Group_PermissionEntity SelectById(Entities.PrimaryKeys.Group_PermissionPK id)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {
@@ -51,7 +51,7 @@ namespace HibernateDAO
 
         public IList<Group_PermissionEntity> SelectByGroupId(int groupID)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {

@@ -22,7 +22,7 @@ namespace HibernateDAO
     {
         public IList<InsuranceBranchEntity> SelectInsuranceBranchByName(string name)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {

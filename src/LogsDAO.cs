@@ -21,7 +21,7 @@ namespace HibernateDAO
     {
         public IList<LogEntity> SelectAllLogByFromDateToDate(DateTime fromDate, DateTime toDate)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {

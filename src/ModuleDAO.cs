@@ -21,7 +21,7 @@ namespace HibernateDAO
     {
         public override IList<ModuleEntity> SelectAll()
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {
@@ -50,7 +50,7 @@ namespace HibernateDAO
 
         public override IList<ModuleEntity> SelectAll(bool lazyState)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 ICriteria cr = s.CreateCriteria(typeof(ModuleEntity));

@@ -21,7 +21,7 @@ namespace HibernateDAO
     {
         public IList<ProvinceEntity> SelectAllProvinceByIdNational(int idNational)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {
@@ -49,7 +49,7 @@ namespace HibernateDAO
         }
         public ProvinceEntity SelectAllProvinceById(int id)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {

@@ -22,7 +22,7 @@ namespace HibernateDAO
     {
         public IList<ReceiveOtherEntity> SelectReceiveOtherByName(string name)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
 
             try
             {

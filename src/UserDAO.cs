@@ -24,7 +24,7 @@ namespace HibernateDAO
     {
         public UserEntity LogIn(string username, string password)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 ICriteria query = s.CreateCriteria(typeof(UserEntity));
@@ -53,7 +53,7 @@ namespace HibernateDAO
 
         public IList<UserEntity> SelectUserWithIdByGroupID(int groupID)
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
                 string str = "SELECT new UserEntity(entity.Id) FROM UserEntity as entity WHERE entity.Group.Id = ?";
@@ -81,17 +81,17 @@ namespace HibernateDAO
         }
         public int SelectCountCurrentConnection()
         {
-            ISession s = (ISession)createSession();
+            ISession s = createSession();
             try
             {
-                IDbCommand cmd = (IDbCommand)s.Connection.CreateCommand();
+                IDbCommand cmd = s.Connection.CreateCommand();
                 cmd.CommandText = "show processlist";
                 IDataReader reader = cmd.ExecuteReader();
                 ArrayList ids = new ArrayList();
                 string id = "";
                 while (reader.Read())
                 {
-                    id = (string)reader.GetString(2);
+                    id = reader.GetString(2);
                     string id1;
                     id1 = id.LastIndexOf(':') > 0 ? id.Substring(0, id.LastIndexOf(':')) : id;
                     ids.Add(id1);
@@ -103,7 +103,7 @@ namespace HibernateDAO
                 int count = 0;
                 for (int i = 0; i < ids.Count; i++)
                 {
-                    string str = (string)ids[i].ToString();
+                    string str = ids[i].ToString();
                     if (ids.IndexOf(str) == i)
                         count++;
                 }

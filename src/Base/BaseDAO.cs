@@ -56,7 +56,7 @@ namespace HibernateDAO.Base
             {
                 // ADO errors are rethrown through the translator so a lost connection reaches
                 // callers as its own exception rather than the generic message below.
-                throw CheckDisConnection((ADOException)ex);
+                throw CheckDisConnection(ex);
             }
             catch
             {
@@ -112,7 +112,7 @@ namespace HibernateDAO.Base
             }
             catch (ADOException ex)
             {
-                throw CheckDisConnection((ADOException)ex);
+                throw CheckDisConnection(ex);
             }
             catch
             {

@@ -42,7 +42,7 @@ namespace HibernateDAO.Factories
                 }
                 session.Connection.Open();
                 // True only if the reopened connection reports Open.
-                Boolean retValue = (Boolean)(session.Connection.State == ConnectionState.Open);
+                Boolean retValue = session.Connection.State == ConnectionState.Open;
                 session.Close();
                 return retValue;
             }
@@ -75,7 +75,7 @@ namespace HibernateDAO.Factories
                     session.Connection.Close();
                 }
                 session.Connection.Open();
-                Boolean retValue = (Boolean)(session.Connection.State == ConnectionState.Open);
+                Boolean retValue = session.Connection.State == ConnectionState.Open;
                 session.Close();
                 return retValue;
             }
