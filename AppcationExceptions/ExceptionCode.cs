@@ -1,7 +1,8 @@
 namespace AppcationExceptions
 {
     /// <summary>
-    /// Values of CommonException.ErrorCode; the DAOs also write 2, 5 and 7 as literals.
+    /// Values of CommonException.ErrorCode; ConfigurationDAO's licence-key methods write 2, 5 and 7
+    /// as literals.
     /// </summary>
     public enum ExceptionCode
     {

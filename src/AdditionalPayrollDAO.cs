@@ -38,7 +38,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 AppcationExceptions.CommonException ex = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                ex.ErrorCode = 5;
+                ex.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw ex;
             }
         }
@@ -71,7 +71,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 AppcationExceptions.CommonException ex = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                ex.ErrorCode = 5;
+                ex.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw ex;
             }
 
@@ -110,7 +110,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 AppcationExceptions.CommonException ex = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                ex.ErrorCode = 5;
+                ex.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw ex;
             }
             return new Decimal(0);

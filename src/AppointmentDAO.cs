@@ -54,7 +54,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -90,7 +90,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -125,7 +125,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -160,7 +160,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -195,7 +195,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -230,7 +230,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -261,7 +261,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -289,7 +289,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -323,7 +323,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }

@@ -37,7 +37,7 @@ namespace HibernateDAO
                 CloseSession(session);
                 // Any other failure becomes a generic read error with ErrorCode 5.
                 CommonException exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }

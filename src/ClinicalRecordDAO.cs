@@ -43,7 +43,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }

@@ -35,7 +35,7 @@ namespace HibernateDAO
             catch
             {
                 AppcationExceptions.CommonException ex = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                ex.ErrorCode = 5;
+                ex.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw ex;
             }
         }
@@ -68,7 +68,7 @@ namespace HibernateDAO
             catch
             {
                 AppcationExceptions.CommonException ex = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                ex.ErrorCode = 5;
+                ex.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw ex;
             }
         }

@@ -41,7 +41,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 AppcationExceptions.CommonException ex = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                ex.ErrorCode = 5;
+                ex.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw ex;
             }
         }

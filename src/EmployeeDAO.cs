@@ -49,7 +49,7 @@ namespace HibernateDAO
                 // Any other failure becomes a CommonException with ErrorCode 5. The context
                 // strings passed here are the same in every method of these classes.
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -81,7 +81,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -112,7 +112,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -141,7 +141,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -168,7 +168,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -198,7 +198,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
 
@@ -227,7 +227,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -263,7 +263,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
             return kq;
@@ -294,7 +294,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -324,7 +324,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -365,7 +365,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -400,7 +400,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }

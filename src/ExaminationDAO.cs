@@ -38,7 +38,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }
@@ -67,7 +67,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
 
@@ -129,7 +129,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }

@@ -49,7 +49,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -80,7 +80,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }

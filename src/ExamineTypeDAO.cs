@@ -53,7 +53,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }

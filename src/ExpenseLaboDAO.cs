@@ -46,7 +46,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -77,7 +77,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -106,7 +106,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -135,7 +135,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -163,7 +163,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -194,7 +194,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -226,7 +226,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -255,7 +255,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -291,7 +291,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -325,7 +325,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -358,7 +358,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -396,7 +396,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }

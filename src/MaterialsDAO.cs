@@ -42,7 +42,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }

@@ -70,7 +70,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
 
@@ -102,7 +102,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }
@@ -131,7 +131,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }
@@ -164,7 +164,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }

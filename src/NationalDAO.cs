@@ -43,7 +43,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }               

@@ -38,7 +38,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }

@@ -48,7 +48,7 @@ namespace HibernateDAO
            {
                CloseSession(session);
                CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-               except.ErrorCode = 5;
+               except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                throw except;
            }
        }
@@ -78,7 +78,7 @@ namespace HibernateDAO
            {
                CloseSession(session);
                CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-               except.ErrorCode = 5;
+               except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                throw except;
            }
        }
@@ -111,7 +111,7 @@ namespace HibernateDAO
            {
                CloseSession(session);
                CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-               except.ErrorCode = 5;
+               except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                throw except;
            }
        }
@@ -141,7 +141,7 @@ namespace HibernateDAO
            {
                CloseSession(session);
                CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-               except.ErrorCode = 5;
+               except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                throw except;
            }
        }
@@ -173,7 +173,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -203,7 +203,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -233,7 +233,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -263,7 +263,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }

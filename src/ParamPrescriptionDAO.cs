@@ -46,7 +46,7 @@ namespace HibernateDAO
                 // The same read-failure message and error code 5 are raised for every non-ADO
                 // failure in this class.
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }
@@ -81,7 +81,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }
@@ -112,7 +112,7 @@ namespace HibernateDAO
             {
                 this.CloseSession(session);
                 AppcationExceptions.CommonException exception = new AppcationExceptions.CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                exception.ErrorCode = 5;
+                exception.ErrorCode = (int)AppcationExceptions.ExceptionCode.ErrorSqlSelect;
                 throw exception;
             }
         }

@@ -52,7 +52,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -83,7 +83,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -117,7 +117,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -162,7 +162,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -194,7 +194,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -238,7 +238,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -289,7 +289,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -317,7 +317,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -345,7 +345,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -377,7 +377,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -409,7 +409,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }

@@ -44,7 +44,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -69,7 +69,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -95,7 +95,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -120,7 +120,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }

@@ -47,7 +47,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -80,7 +80,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }
@@ -114,7 +114,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException Exception = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                Exception.ErrorCode = 5;
+                Exception.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw Exception;
             }
         }

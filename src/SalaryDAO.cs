@@ -45,7 +45,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -77,7 +77,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -108,7 +108,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -141,7 +141,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -167,7 +167,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }
@@ -198,7 +198,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException except = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                except.ErrorCode = 5;
+                except.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw except;
             }
         }

@@ -46,7 +46,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -76,7 +76,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
 
@@ -114,7 +114,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "Delete(EntityType entity,TransactionState state)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
 

@@ -58,7 +58,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "BaseSelectByID(String sqlcommand)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -85,7 +85,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "BaseSelectByID(String sqlcommand)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -112,7 +112,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "BaseSelectByID(String sqlcommand)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -144,7 +144,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "SelectAllLike()");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -174,7 +174,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "SelectAllLike()");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         
@@ -204,7 +204,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "BaseSelectByID(String sqlcommand)");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
@@ -259,7 +259,7 @@ namespace HibernateDAO
             {
                 CloseSession(session);
                 CommonException sqlE = new CommonException("Không thể đọc được dữ liệu!", "BaseDAO", "SelectTreatmIllnessBybilldate()");
-                sqlE.ErrorCode = 5;
+                sqlE.ErrorCode = (int)ExceptionCode.ErrorSqlSelect;
                 throw sqlE;
             }
         }
