@@ -57,9 +57,9 @@ namespace HibernateDAO
             {
                 IQuery q = s.CreateQuery("FROM Group_PermissionEntity as entity WHERE (entity.Id.GroupID=?)");
                 q.SetInt32(0, groupID);
-                IList<Group_PermissionEntity> entity = q.List<Group_PermissionEntity>();
+                IList<Group_PermissionEntity> list = q.List<Group_PermissionEntity>();
                 s.Close();
-                return entity;
+                return list;
             }
             catch (NHibernate.ADOException ex)
             {

@@ -93,10 +93,10 @@ namespace HibernateDAO
             {
                 if (_SessionFactory != null && ((NHibernate.Engine.ISessionFactoryImplementor)_SessionFactory).ConnectionProvider != null)
                 {
-                    IDbConnection doc = ((NHibernate.Engine.ISessionFactoryImplementor)_SessionFactory).ConnectionProvider.GetConnection();
-                    if (doc != null)
+                    IDbConnection connection = ((NHibernate.Engine.ISessionFactoryImplementor)_SessionFactory).ConnectionProvider.GetConnection();
+                    if (connection != null)
                     {
-                        doc.Close();
+                        connection.Close();
                     }
                 }
             }

@@ -56,10 +56,10 @@ namespace HibernateDAO
                 string hql = "FROM ProvinceEntity as entity WHERE entity.Id = ? ";
                 IQuery q = s.CreateQuery(hql);
                 q.SetInt32(0, id);
-                IList<ProvinceEntity> l = q.List<ProvinceEntity>();
+                IList<ProvinceEntity> list = q.List<ProvinceEntity>();
                 s.Close();
-                if (l != null && l.Count > 0)
-                    return l[0];
+                if (list != null && list.Count > 0)
+                    return list[0];
                 return null;
             }
             catch (NHibernate.ADOException ex)

@@ -56,8 +56,8 @@ namespace HibernateDAO
             ISession s = createSession();
             try
             {
-                string str = "SELECT new UserEntity(entity.Id) FROM UserEntity as entity WHERE entity.Group.Id = ?";
-                IQuery query = s.CreateQuery(str);
+                string hql = "SELECT new UserEntity(entity.Id) FROM UserEntity as entity WHERE entity.Group.Id = ?";
+                IQuery query = s.CreateQuery(hql);
                 query.SetInt32(0, groupID);
                 IList<UserEntity> list = query.List<UserEntity>();
                 s.Close();
@@ -87,24 +87,20 @@ namespace HibernateDAO
                 IDbCommand cmd = s.Connection.CreateCommand();
                 cmd.CommandText = "show processlist";
                 IDataReader reader = cmd.ExecuteReader();
-                ArrayList ids = new ArrayList();
-                string id = "";
+                ArrayList hosts = new ArrayList();
                 while (reader.Read())
                 {
-                    id = reader.GetString(2);
-                    string id1;
-                    id1 = id.LastIndexOf(':') > 0 ? id.Substring(0, id.LastIndexOf(':')) : id;
-                    ids.Add(id1);
+                    string host = reader.GetString(2);
+                    hosts.Add(host.LastIndexOf(':') > 0 ? host.Substring(0, host.LastIndexOf(':')) : host);
                 }
                 reader.Close();
                 s.Connection.Close();
                 s.Close();
 
                 int count = 0;
-                for (int i = 0; i < ids.Count; i++)
+                for (int i = 0; i < hosts.Count; i++)
                 {
-                    string str = ids[i].ToString();
-                    if (ids.IndexOf(str) == i)
+                    if (hosts.IndexOf(hosts[i]) == i)
                         count++;
                 }
                 return count;
