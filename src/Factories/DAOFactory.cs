@@ -96,297 +96,248 @@ namespace HibernateDAO.Factories
         /// </summary>
         public override IUserDAO CreateUserDAO()
         {
-            IUserDAO userDAO = new UserDAO();
-            return userDAO;
+            return new UserDAO();
         }
 
         public override IGroupDAO CreateGroupDAO()
         {
-            IGroupDAO groupDAO = new GroupDAO();
-            return groupDAO;
+            return new GroupDAO();
         }
 
         public override IGroup_PermissionDAO CreateGroup_PermissionDAO()
         {
-            IGroup_PermissionDAO group_PermissionDAO = new Group_PermissionDAO();
-            return group_PermissionDAO;
+            return new Group_PermissionDAO();
         }
 
         public override IFunctionDAO CreateFunctionDAO()
         {
-            IFunctionDAO functionDAO = new FunctionDAO();
-            return functionDAO;
+            return new FunctionDAO();
         }
 
         public override IAccess_LevelDAO CreateAccess_LevelDAO()
         {
-            IAccess_LevelDAO access_LevelDAO = new Access_LevelDAO();
-            return access_LevelDAO;
+            return new Access_LevelDAO();
         }
 
         public override ITypeActionIDAO CreateTypeActionDAO()
         {
-            ITypeActionIDAO typeActionDAO = new TypeActionDAO();
-            return typeActionDAO;
+            return new TypeActionDAO();
         }
 
         public override IModuleDAO CreateModuleDAO()
         {
-            IModuleDAO moduleDAO = new ModuleDAO();
-            return moduleDAO;
+            return new ModuleDAO();
         }
 
         public override IAdditional_User_PermissionDAO CreateAdditional_User_PermissionDAO()
         {
-            IAdditional_User_PermissionDAO additional_User_PermissionDAO = new Additional_User_PermissionDAO();
-            return additional_User_PermissionDAO;
+            return new Additional_User_PermissionDAO();
         }
 
         public override IPatientDAO CreatePatientDAO()
         {
-            IPatientDAO patientDAO = new PatientDAO();
-            return patientDAO;
+            return new PatientDAO();
         }
 
         public override IProfessionDAO CreateProfessionDAO()
         {
-            IProfessionDAO professionDAO = new ProfessionDAO();
-            return professionDAO;
+            return new ProfessionDAO();
         }
 
         public override IChairDAO CreateChairDAO()
         {
-            IChairDAO chairDAO = new ChairDAO();
-            return chairDAO;
+            return new ChairDAO();
         }
 
         public override IMedicineDAO CreateMedicineDAO()
         {
-            IMedicineDAO medicineDAO = new MedicineDAO();
-            return medicineDAO;
+            return new MedicineDAO();
         }
 
         public override IEmployeeDAO CreateEmployeeDAO()
         {
-            IEmployeeDAO employeeDAO = new EmployeeDAO();
-            return employeeDAO;
+            return new EmployeeDAO();
         }
 
         public override IMaterialsDAO CreateMaterialsDAO()
         {
-            IMaterialsDAO materialsDAO = new MaterialsDAO();
-            return materialsDAO;
+            return new MaterialsDAO();
         }
 
         public override IAdditionalMaterialDAO CreateAdditionalMaterialDAO()
         {
-            IAdditionalMaterialDAO additionalMaterialDAO = new AdditionalMaterialDAO();
-            return additionalMaterialDAO;
+            return new AdditionalMaterialDAO();
         }
 
         public override ICourse_ExamineDAO CreateCourse_ExamineDAO()
         {
-            ICourse_ExamineDAO coure_ExamineDAO = new Course_ExamineDAO();
-            return coure_ExamineDAO;
+            return new Course_ExamineDAO();
 
         }
 
         public override ITime_ExamineDAO CreateTime_ExamineDAO()
         {
-            ITime_ExamineDAO time_ExamineDAO = new Time_ExamineDAO();
-            return time_ExamineDAO;
+            return new Time_ExamineDAO();
         }
 
         public override IPrescriptionDAO CreatePrescriptionDAO()
         {
-            IPrescriptionDAO prescriptionDAO = new PrescriptionDAO();
-            return prescriptionDAO;
+            return new PrescriptionDAO();
         }
 
         public override IPrescription_DetailDAO CreatePrescription_DetailDAO()
         {
-            IPrescription_DetailDAO prescription_DetailDAO = new Prescription_DetailDAO();
-            return prescription_DetailDAO;
+            return new Prescription_DetailDAO();
         }
 
         public override IParamActDAO CreateParamActDAO()
         {
-            IParamActDAO paramActDAO = new ParamActDAO();
-            return paramActDAO;
+            return new ParamActDAO();
         }
 
         public override IParamAct_MaterialsDAO CreateParamAct_MaterialsDAO()
         {
-            IParamAct_MaterialsDAO param_Act_MaterialsDAO = new ParamAct_MaterialsDAO();
-            return param_Act_MaterialsDAO;
+            return new ParamAct_MaterialsDAO();
         }
 
         public override ISupplier_MaterialsDAO CreateSupplier_MaterialsDAO()
         {
-            ISupplier_MaterialsDAO supplier_MaterialsDAO = new Supplier_MaterialsDAO();
-            return supplier_MaterialsDAO;
+            return new Supplier_MaterialsDAO();
         }
 
         public override IAppointmentDAO CreateAppointmentDAO()
         {
-            IAppointmentDAO appointmentDAO = new AppointmentDAO();
-            return appointmentDAO;
+            return new AppointmentDAO();
         }
 
         public override IExaminationDAO CreateExaminationDAO()
         {
-            IExaminationDAO examinationDAO = new ExaminationDAO();
-            return examinationDAO;
+            return new ExaminationDAO();
         }
 
         public override IExamination_ActDAO CreateExamination_ActDAO()
         {
-            IExamination_ActDAO examination_ActDAO = new Examination_ActDAO();
-            return examination_ActDAO;
+            return new Examination_ActDAO();
         }
 
         public override IParamPrescriptionDAO CreateParamPrescriptionDAO()
         {
-            IParamPrescriptionDAO paramPrescriptionDAO = new ParamPrescriptionDAO();
-            return paramPrescriptionDAO;
+            return new ParamPrescriptionDAO();
         }
 
         public override IParamPrescription_MedicineDAO CreateParamPrescription_MedicineDAO()
         {
-            IParamPrescription_MedicineDAO paramPrescription_MedicineDAO = new ParamPrescription_MedicineDAO();
-            return paramPrescription_MedicineDAO;
+            return new ParamPrescription_MedicineDAO();
         }
 
         public override IAdditionalPayrollDAO CreateAdditionalPayrollDAO()
         {
-            IAdditionalPayrollDAO additionalPayrollDAO = new AdditionalPayrollDAO();
-            return additionalPayrollDAO;
+            return new AdditionalPayrollDAO();
         }
 
         public override IExamineType_ParamActDAO CreateExamineType_ParamActDAO()
         {
-            IExamineType_ParamActDAO examineType_ParamActDAO = new ExamineType_ParamActDAO();
-            return examineType_ParamActDAO;
+            return new ExamineType_ParamActDAO();
         }
 
         public override IExamineTypeDAO CreateExamineTypeDAO()
         {
-            IExamineTypeDAO examineTypeDAO = new ExamineTypeDAO();
-            return examineTypeDAO;
+            return new ExamineTypeDAO();
         }
 
         public override IPayrollDAO CreatePayrollDAO()
         {
-            IPayrollDAO payrollDAO = new PayrollDAO();
-            return payrollDAO;
+            return new PayrollDAO();
         }
 
         public override ISalaryDAO CreateSalaryDAO()
         {
-            ISalaryDAO salaryDAO = new SalaryDAO();
-            return salaryDAO;
+            return new SalaryDAO();
         }
 
         public override ISubtractPayrollDAO CreateSubtractPayrollDAO()
         {
-            ISubtractPayrollDAO subtractPayrollDAO = new SubtractPayrollDAO();
-            return subtractPayrollDAO;
+            return new SubtractPayrollDAO();
         }
 
         public override ICommonDebtDAO CreateCommonDebtDAO()
         {
-            ICommonDebtDAO commonDebtDAO = new CommonDebtDAO();
-            return commonDebtDAO;
+            return new CommonDebtDAO();
         }
 
         public override IExamination_PaymentDAO CreateExamination_PaymentDAO()
         {
-            IExamination_PaymentDAO examination_PaymentDAO = new Examination_PaymentDAO();
-            return examination_PaymentDAO;
+            return new Examination_PaymentDAO();
         }
 
         public override IOtherReceiving_SpendingDAO CreateOtherReceiving_SpendingDAO()
         {
-            IOtherReceiving_SpendingDAO otherReceiving_SpendingDAO = new OtherReceiving_SpendingDAO();
-            return otherReceiving_SpendingDAO;
+            return new OtherReceiving_SpendingDAO();
         }
 
         public override IPaymentRecordDAO CreatePaymentRecordDAO()
         {
-            IPaymentRecordDAO paymentRecordDAO = new PaymentRecordDAO();
-            return paymentRecordDAO;
+            return new PaymentRecordDAO();
         }
 
         public override IReceipt_ExpenseDAO CreateReceipt_ExpenseDAO()
         {
-            IReceipt_ExpenseDAO receipt_ExpenseDAO = new Receipt_ExpenseDAO();
-            return receipt_ExpenseDAO;
+            return new Receipt_ExpenseDAO();
         }
 
         public override IPayment_ExaminationActDAO CreatePayment_ExaminationActDAO()
         {
-            IPayment_ExaminationActDAO payment_ExaminationActDAO = new Payment_ExaminationActDAO();
-            return payment_ExaminationActDAO;
+            return new Payment_ExaminationActDAO();
         }
 
         public override IAct_MaterialsDAO CreateAct_MaterialsDAO()
         {
-            IAct_MaterialsDAO act_materialsDAO = new Act_MaterialsDAO();
-            return act_materialsDAO;
+            return new Act_MaterialsDAO();
         }
 
         public override IClinicalRecordDAO CreateClinicalRecordDAO()
         {
-            IClinicalRecordDAO clinicalRecordDAO = new ClinicalRecordDAO();
-            return clinicalRecordDAO;
+            return new ClinicalRecordDAO();
         }
 
         public override IDiagnosisDAO CreateDiagnosisDAO()
         {
-            IDiagnosisDAO diagnosisDAO = new DiagnosisDAO();
-            return diagnosisDAO;
+            return new DiagnosisDAO();
         }
 
         public override IExpenseOtherDAO CreateExpenseOtherDAO()
         {
-            IExpenseOtherDAO expenseOtherDAO = new ExpenseOtherDAO();
-            return expenseOtherDAO;
+            return new ExpenseOtherDAO();
         }
 
         public override IReceiveOtherDAO CreateReceiveOtherDAO()
         {
-            IReceiveOtherDAO receiveOtherDAO = new ReceiveOtherDAO();
-            return receiveOtherDAO;
+            return new ReceiveOtherDAO();
         }
 
         public override INationalDAO CreateNationalDAO()
         {
-            INationalDAO nationalDAO = new NationalDAO();
-            return nationalDAO;
+            return new NationalDAO();
         }
 
         public override IProvinceDAO CreateProvinceDAO()
         {
-            IProvinceDAO provinceDAO = new ProvinceDAO();
-            return provinceDAO;
+            return new ProvinceDAO();
         }
 
         public override IDistrictDAO CreateDistrictDAO()
         {
-            IDistrictDAO districtDAO = new DistrictDAO();
-            return districtDAO;
+            return new DistrictDAO();
         }
 
         public override IPatient_ClinicalRecordDAO CreatePatient_ClinicalRecordDAO()
         {
-            IPatient_ClinicalRecordDAO patient_ClinicalRecordDAO = new Patient_ClinicalRecordDAO();
-            return patient_ClinicalRecordDAO;
+            return new Patient_ClinicalRecordDAO();
         }
 
         public override IConfigurationDAO CreateConfigurationDAO()
         {
-            IConfigurationDAO configurationDAO = new ConfigurationDAO();
-            return configurationDAO;
+            return new ConfigurationDAO();
         }
 
         /// <summary>
@@ -395,37 +346,31 @@ namespace HibernateDAO.Factories
         /// </summary>
         public override IRelativeParamActeDAO createRelativeParamActeDAO()
         {
-            IRelativeParamActeDAO relativeParamActeDAO = new RelativeParamActeDAO();
-            return relativeParamActeDAO;
+            return new RelativeParamActeDAO();
         }
 
         public override IRecommendedResourcesDAO createRecommendedResourcesDAO()
         {
-            IRecommendedResourcesDAO recommendedResourcesDAO = new RecommendedResourcesDAO();
-            return recommendedResourcesDAO;
+            return new RecommendedResourcesDAO();
         }
         public override ISupplierDAO CreateSupplierDAO()
         {
-            ISupplierDAO supplierDAO = new SupplierDAO();
-            return supplierDAO;
+            return new SupplierDAO();
         }
 
         public override IInsuranceBranchDAO CreateInsuranceBranchDAO()
         {
-            IInsuranceBranchDAO insuranceBranchDAO = new InsuranceBranchDAO();
-            return insuranceBranchDAO;
+            return new InsuranceBranchDAO();
         }
 
         public override IExpenseLaboDAO CreateExpenseLaboDAO()
         {
-            IExpenseLaboDAO expenseLaboDAO = new ExpenseLaboDAO();
-            return expenseLaboDAO;
+            return new ExpenseLaboDAO();
         }
 
         public override ILogsDAO CreateLogDAO()
         {
-            ILogsDAO logsDAO = new LogsDAO();
-            return logsDAO;
+            return new LogsDAO();
         }
     }
 }
