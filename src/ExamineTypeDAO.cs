@@ -39,8 +39,8 @@ namespace HibernateDAO
                         session.Persist(listResult[i]);
                     }
                 }
-                // This is the only method shown that closes its session on success, so lazy
-                // properties of the returned entities cannot be loaded afterwards.
+                // The session is closed on success, so lazy properties of the returned entities
+                // cannot be loaded afterwards.
                 session.Close();
                 return listResult;
             }

@@ -359,7 +359,7 @@ namespace HibernateDAO.Base
             }
         }
         /// <summary>
-        /// Eqiid meni equal
+        /// Eq means equal
         /// </summary>
         public IList<EntityType> SelectPropertyValueEqual(string PropertyName, object eq_Value)
         {
